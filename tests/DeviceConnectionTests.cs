@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using System.IO;
 using System.Linq;
-using DeviceConnections;
 using Example;
 using log4net;
 using log4net.Appender;
